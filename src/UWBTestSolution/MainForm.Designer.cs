@@ -423,6 +423,7 @@ namespace UWBTestSolution
             this.txtTxOutputPower.Name = "txtTxOutputPower";
             this.txtTxOutputPower.Size = new System.Drawing.Size(70, 27);
             this.txtTxOutputPower.TabIndex = 25;
+            this.txtTxOutputPower.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.TxOutputPower_KeyPress);
             // 
             // txtRxFilterNumber
             // 
@@ -430,6 +431,7 @@ namespace UWBTestSolution
             this.txtRxFilterNumber.Name = "txtRxFilterNumber";
             this.txtRxFilterNumber.Size = new System.Drawing.Size(70, 27);
             this.txtRxFilterNumber.TabIndex = 23;
+            this.txtRxFilterNumber.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.RxFilterNumber_KeyPress);
             // 
             // label8
             // 
