@@ -1,7 +1,9 @@
 #!/usr/bin/env bash
-# Builds everything and runs the tests under Mono. The tests open the program's window: they need a
-# display (DISPLAY), such as Xvfb's.
+# Builds everything, starts the UWB module stand-in where its port isn't there, and runs the tests
+# under Mono, with the modem-line stand-in preloaded as the start does. The tests open the program's
+# window: they need a display (DISPLAY), such as Xvfb's.
 set -e
 cd "$(dirname "$0")"
 dotnet build UWBTestSolution.sln -nologo
-MONO_IOMAP=all dotnet test UWBTestSolution.sln --no-build
+stubs/UWBModule/start-module.sh
+MONO_IOMAP=all LD_PRELOAD="$PWD/src/UWBTestSolution/bin/Debug/net48/libptymodem.so" dotnet test UWBTestSolution.sln --no-build

@@ -45,7 +45,6 @@ namespace UWBTestSolution.Tests
         {
             MainForm form = Ui.Open();
             Assert.All(Parameters, p => Assert.Equal("", form.TextOf(p[1])));
-            form.Close();
         }
 
         [Fact]
@@ -90,7 +89,6 @@ namespace UWBTestSolution.Tests
                 Assert.Equal(new[] { true, option.Rx, option.SelfTest },
                     new[] { "panelCommon", "panelRx", "panelSelfTest" }.Select(p => form.Get<Panel>(p).Visible));
             }
-            form.Close();
         }
 
         [Fact]
@@ -112,7 +110,6 @@ namespace UWBTestSolution.Tests
             form.Press("btnConnect");
             Assert.Equal("통신 포트를 선택하십시오.", form.TextOf("lblNotice"));
             Assert.Equal("Connect", form.TextOf("btnConnect"));
-            form.Close();
         }
 
         [Fact]
@@ -128,7 +125,6 @@ namespace UWBTestSolution.Tests
                 Assert.True(box.Refuses('.'), name);
                 Assert.True(box.Refuses('-'), name);
             }
-            form.Close();
         }
 
         [Fact]
@@ -148,7 +144,6 @@ namespace UWBTestSolution.Tests
             box.SelectionStart = 0;
             Assert.True(box.Refuses('-'));
             Assert.True(box.Refuses('.'));
-            form.Close();
         }
 
         [Fact]
@@ -165,7 +160,6 @@ namespace UWBTestSolution.Tests
                 Assert.True(box.Refuses('.'), name);
                 Assert.False(box.Refuses('2'), name);
             }
-            form.Close();
         }
     }
 }

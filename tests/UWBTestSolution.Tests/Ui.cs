@@ -25,8 +25,11 @@ namespace UWBTestSolution.Tests
             Environment.CurrentDirectory = Folder;
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
+            // A failed test may leave its window open: close it, so that the next test starts alone.
+            foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+                open.Close();
             Environment.CurrentDirectory = previous;
             Directory.Delete(Folder, true);
         }
