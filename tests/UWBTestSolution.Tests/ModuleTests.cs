@@ -33,6 +33,12 @@ namespace UWBTestSolution.Tests
 
         public override void Dispose()
         {
+            // A worker cut off mid-query would leave its reply in the port for the next test.
+            if (!Idle())
+            {
+                form.Press("btnStop");
+                Ui.WaitFor(Idle);
+            }
             if (form.TextOf("btnConnect") == "Disconnect")
                 form.Press("btnConnect");
             base.Dispose();
@@ -140,12 +146,14 @@ namespace UWBTestSolution.Tests
             Connect(Port);
             form.Get<TextBox>("txtTxOutputPower").Text = "-3.5";
             Start("rbTxStart", "rbRxPortCal", "rbCh9", "10");
-            Assert.True(Ui.WaitFor(() => Sent().Count(l => l == "UWB:TX") >= 3));
+            // The log is read only once the worker is done: ILog leaves a file that is open elsewhere.
+            Ui.WaitFor(() => false, 2);
             Assert.False(Idle());
 
             form.Press("btnStop");
             Assert.True(Ui.WaitFor(Idle));
             string[] sent = Sent();
+            Assert.True(sent.Count(l => l == "UWB:TX") >= 3);
             Assert.Contains("UWB:TX:TXPOWER -3.5", sent);
             Assert.Contains("UWB:TX:CHANNUM 9", sent);
             Assert.True(Array.LastIndexOf(sent, "UWB:RFSTOP") > Array.LastIndexOf(sent, "UWB:TX"));
@@ -161,13 +169,14 @@ namespace UWBTestSolution.Tests
             Start("rbSelfTest", "rbRxPortFinal", "rbCh9", "10");
             Assert.True(Ui.WaitFor(() => form.TextOf("lblNotice").StartsWith("LoopBack Test >> ")));
 
+            Assert.True(Ui.WaitFor(Idle));
+
             Assert.Equal("LoopBack Test >> PASS", form.TextOf("lblNotice"));
             Assert.Equal("PASS", form.TextOf("txtSelfTest"));
             // The second pass takes the first pass's average as its reference.
             string[] sent = Sent();
             Assert.Contains("UWB:LOOPBACK:RX2CH9REFRSSI -40", sent);
             Assert.Contains("UWB:LOOPBACK:RX2CH9REFRSSI -43.0", sent);
-            Assert.True(Ui.WaitFor(Idle));
         }
 
         [Fact]
@@ -178,10 +187,14 @@ namespace UWBTestSolution.Tests
             Timer answer = new Timer { Interval = 500 };
             answer.Tick += (s, e) =>
             {
+                // Types the name into the dialog's File name box and presses Save.
                 if (Application.OpenForms.Count > 1)
                 {
                     dialogs++;
-                    SendKeys.Send(file + "{ENTER}");
+                    Form dialog = Application.OpenForms[Application.OpenForms.Count - 1];
+                    dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox)
+                        && c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
+                    dialog.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
                 }
             };
             answer.Start();
