@@ -71,9 +71,9 @@ namespace UWBTestSolution.Tests
             Assert.True(Ui.WaitFor(Idle));
         }
 
-        private Series Points()
+        private DataPointCollection Plotted()
         {
-            return form.Get<Chart>("chart1").Series[0];
+            return form.Get<Chart>("chart1").Series[0].Points;
         }
 
         private static string[] Sent()
@@ -100,7 +100,7 @@ namespace UWBTestSolution.Tests
             // With the port closed, Init starts nothing.
             Start("rbRxSingle", "rbRxPortCal", "rbCh5", "10");
             Assert.True(Idle());
-            Assert.Empty(Points().Points);
+            Assert.Empty(Plotted());
         }
 
         [Theory]
@@ -115,7 +115,7 @@ namespace UWBTestSolution.Tests
             Assert.Equal(rssi, form.TextOf("txtRSSI"));
             Assert.Equal(snr, form.TextOf("txtSNR"));
             Assert.EndsWith(per, form.TextOf("txtPER"));
-            Assert.Equal(Color.FromName(colour), Points().Points.Single().Color);
+            Assert.Equal(Color.FromName(colour), Plotted().Single().Color);
         }
 
         [Fact]
@@ -128,15 +128,15 @@ namespace UWBTestSolution.Tests
 
             form.Press("btnStop");
             Assert.True(Ui.WaitFor(Idle));
-            int count = Points().Points.Count;
+            int count = Plotted().Count;
             Ui.WaitFor(() => false, 1);
 
-            Assert.Equal(count, Points().Points.Count);
+            Assert.Equal(count, Plotted().Count);
             Assert.True(count > 10);
             Assert.Equal(0, area.AxisX.Minimum);
             Assert.Equal(-92, area.AxisY.Minimum);
             Assert.Equal(20, area.AxisY.Maximum);
-            Assert.Equal(Color.Red, Points().Points[count - 1].Color);
+            Assert.Equal(Color.Red, Plotted()[count - 1].Color);
         }
 
         [Fact]
@@ -223,10 +223,10 @@ namespace UWBTestSolution.Tests
         {
             Connect(Port);
             MeasureOnce("rbRxPortCal", "rbCh5", "10");
-            Assert.Single(Points().Points);
+            Assert.Single(Plotted());
 
             form.Menu("menuGraphReset");
-            Assert.Empty(Points().Points);
+            Assert.Empty(Plotted());
         }
 
         [Fact]
