@@ -7,11 +7,6 @@ namespace UWBTestSolution.Tests
 {
     public class LogTests : InTempFolder
     {
-        private static string HourFile()
-        {
-            return Path.Combine("Logs", DateTime.Now.ToString("yyyyMMdd-HH") + ".log");
-        }
-
         [Fact]
         public void Level_bitmask_decides_which_lines_reach_the_hour_file()
         {

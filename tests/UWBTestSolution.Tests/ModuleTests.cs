@@ -78,7 +78,7 @@ namespace UWBTestSolution.Tests
 
         private static string[] Sent()
         {
-            return File.ReadAllLines(Path.Combine("Logs", DateTime.Now.ToString("yyyyMMdd-HH") + ".log"))
+            return File.ReadAllLines(HourFile())
                 .Select(l => l.Substring(l.IndexOf("] ") + 2)).ToArray();
         }
 

@@ -25,6 +25,14 @@ namespace UWBTestSolution.Tests
             Environment.CurrentDirectory = Folder;
         }
 
+        /// <summary>
+        /// The file that ILog writes this hour, in the current folder.
+        /// </summary>
+        protected static string HourFile()
+        {
+            return Path.Combine("Logs", DateTime.Now.ToString("yyyyMMdd-HH") + ".log");
+        }
+
         public virtual void Dispose()
         {
             // A failed test may leave its window open: close it, so that the next test starts alone.
