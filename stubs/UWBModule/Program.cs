@@ -103,8 +103,7 @@ namespace UWBModule
             if (loopback.Success)
             {
                 string name = "UWB:LOOPBACK:RX" + loopback.Groups[2].Value + "CH" + loopback.Groups[3].Value;
-                double rssi = Number(name + "POWER", 0) - 30 - Number("UWB:RX:ATTEN", 0)
-                    - Number("CALI:EXTERNPATHLOSSCH" + loopback.Groups[3].Value, int.Parse(loopback.Groups[2].Value) - 1);
+                double rssi = Received(Number(name + "POWER", 0) - 30, loopback.Groups[3].Value, int.Parse(loopback.Groups[2].Value) - 1);
                 if (loopback.Groups[1].Value == "RSSI")
                     return Text(rssi);
                 return Math.Abs(rssi - Number(name + "REFRSSI", 0)) <= 3 ? "PASS" : "FAIL";
@@ -153,7 +152,15 @@ namespace UWBModule
         private static double Rssi(int port)
         {
             string channel = values.ContainsKey("UWB:RX:CHANNUM") ? values["UWB:RX:CHANNUM"] : "5";
-            double level = channel == "9" ? -43 : -40;
+            return Received(channel == "9" ? -43 : -40, channel, port);
+        }
+
+        /// <summary>
+        /// A signal of 'level' dBm on 'channel' as port 0 (Cal) or 1 (Final) receives it: less the
+        /// digital attenuation and the port's cable loss on that channel.
+        /// </summary>
+        private static double Received(double level, string channel, int port)
+        {
             return level - Number("UWB:RX:ATTEN", 0) - Number("CALI:EXTERNPATHLOSSCH" + channel, port);
         }
 
