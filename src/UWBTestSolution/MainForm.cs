@@ -130,7 +130,7 @@ namespace UWBTestSolution
         private void btnConnect_Click(object sender, EventArgs e)
         {
             lblNotice.Text = "";
-            toolStripProgressBar1.Value = 0;
+            toolStripProgressBar1.Value = progressPos = 0;
             if (cbDevice.Text == "")
             {
                 lblNotice.Text = "통신 포트를 선택하십시오.";

@@ -97,6 +97,14 @@ namespace UWBTestSolution.Tests
             Assert.Equal("Connect", form.TextOf("btnConnect"));
             Assert.True(form.Get<ComboBox>("cbDevice").Visible);
 
+            // Each Connect counts its progress from 0 again, however many came before.
+            for (int i = 0; i < 100; i++)
+            {
+                Connect(Port);
+                Assert.Equal("Disconnect", form.TextOf("btnConnect"));
+                form.Press("btnConnect");
+            }
+
             // With the port closed, Init starts nothing.
             Start("rbRxSingle", "rbRxPortCal", "rbCh5", "10");
             Assert.True(Idle());
