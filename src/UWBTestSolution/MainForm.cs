@@ -754,12 +754,20 @@ namespace UWBTestSolution
 
         /// <summary>
         /// Single shot: one cycle, then always RF-stop and re-enable Init, even when the cycle
-        /// failed.
+        /// failed or threw.
         /// </summary>
         private void RxProc()
         {
-            SetProgressMarqueeRun(true);
-            DoRxSingle();
+            try
+            {
+                SetProgressMarqueeRun(true);
+                DoRxSingle();
+            }
+            catch (Exception e)
+            {
+                Logger.Instance.Debug("RxProc " + e.Message);
+            }
+
             DoStop();
             SetProgressMarqueeRun(false);
             SetInitButton(true);

@@ -127,6 +127,15 @@ namespace UWBTestSolution.Tests
         }
 
         [Fact]
+        public void Rx_single_frees_Init_when_a_loss_read_back_is_no_number()
+        {
+            form.Get<TextBox>("txtCh9CalLoss").Text = ".";
+            Connect(Port);
+            MeasureOnce("rbRxPortCal", "rbCh5", "10");
+            Assert.Empty(Plotted());
+        }
+
+        [Fact]
         public void Rx_continuous_charts_until_Stop_and_widens_the_axes()
         {
             Connect(Port);
