@@ -364,10 +364,10 @@ namespace UWBTestSolution
         private bool CheckRecvParam(string strMsg, double toCompare, string paramName)
         {
             // Takes everything after the first ':' in the reply; if the reply has no ':' IndexOf
-            // gives -1 and the whole string is compared. A value that double.Parse cannot read
-            // throws here rather than returning false.
+            // gives -1 and the whole string is compared. A value that is no number fails the check.
             string sCheck = strMsg.Substring(strMsg.IndexOf(':') + 1);
-            if (double.Parse(sCheck) == toCompare)
+            double value;
+            if (double.TryParse(sCheck, out value) && value == toCompare)
                 return true;
 
             SetNotifyText("[Error] Failed to set " + paramName);
@@ -943,7 +943,8 @@ namespace UWBTestSolution
         /// <summary>
         /// Configures and runs one loopback. Command names carry the Rx path (1 for Cal, 2 for
         /// Final) and the channel, e.g. port Final on channel 9 gives "UWB:LOOPBACK:RX2CH9REFRSSI".
-        /// Returns "" on timeout, failed atten read-back or a stop before Loopback Done.
+        /// Returns "" on timeout, failed atten read-back, no state reply, the Error state or a stop
+        /// before Loopback Done.
         /// </summary>
         private string DoSelfTest(bool bAvg, string RefRSSI, ref int ppos)
         {
@@ -1014,13 +1015,24 @@ namespace UWBTestSolution
 
             serialComm.SerialSend("UWB:LOOPBACK");
 
-            // No failure state ends this loop; it waits until Loopback Done or until bRunning is
+            // Waits until Loopback Done, the Error state, a failed state query or until bRunning is
             // cleared.
             while (bRunning)
             {
                 rsp = serialComm.SerialQuery("UWB:STATE?", ref ret);
+                if (ret != SERIAL_RETURN.NO_ERROR)
+                {
+                    SetNotifyText("응답이 없습니다.");
+                    return "";
+                }
+
                 if (rsp == "UWB State Loopback Done")
                     break;
+                else if (rsp == "UWB State Error")
+                {
+                    SetNotifyText(rsp);
+                    return "";
+                }
 
                 Thread.Sleep(1);
 

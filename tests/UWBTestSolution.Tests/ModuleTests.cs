@@ -51,6 +51,17 @@ namespace UWBTestSolution.Tests
             form.Press("btnConnect");
         }
 
+        /// <summary>
+        /// Links 'port' to a pseudo-terminal whose other end socat joins to 'command'.
+        /// </summary>
+        private static Process OtherModule(string port, string command)
+        {
+            File.Delete(port);
+            Process socat = Process.Start("socat", "PTY,link=" + port + ",raw,echo=0 " + command);
+            Assert.True(Ui.WaitFor(() => File.Exists(port), 5));
+            return socat;
+        }
+
         private bool Idle()
         {
             return form.Get<Button>("btnInit").Enabled;
@@ -196,6 +207,40 @@ namespace UWBTestSolution.Tests
             Assert.Contains("UWB:LOOPBACK:RX2CH9REFRSSI -43.0", sent);
         }
 
+        [Theory]
+        [InlineData("x", "[Error] Failed to set Atten")]
+        [InlineData("0", "UWB State Error")]
+        public void Self_test_ends_and_frees_Init_and_Stop_when_the_module_fails(string reply, string notice)
+        {
+            // A module that answers the state with Ready, and with Error once the loopback starts,
+            // and every other query with the reply.
+            string script = Path.Combine(Folder, "module.sh");
+            File.WriteAllText(script, @"s=Ready
+while IFS= read -r l; do
+    case ""${l%$'\r'}"" in
+        UWB:LOOPBACK) s=Error ;;
+        'UWB:STATE?') printf 'UWB State %s\r\n' $s ;;
+        *'?') printf '%s\r\n' ""$1"" ;;
+    esac
+done
+");
+            const string faulty = "/dev/ttyUSB7";
+            Process socat = OtherModule(faulty, "EXEC:\"bash " + script + " " + reply + "\"");
+            try
+            {
+                Connect(faulty);
+                Start("rbSelfTest", "rbRxPortCal", "rbCh5", "0");
+                Assert.True(Ui.WaitFor(Idle));
+                Assert.Equal(notice, form.TextOf("lblNotice"));
+                Assert.True(form.Get<Button>("btnStop").Enabled);
+            }
+            finally
+            {
+                socat.Kill();
+                File.Delete(faulty);
+            }
+        }
+
         [Fact]
         public void Save_writes_the_kept_rows_as_csv_and_does_nothing_without_rows()
         {
@@ -250,13 +295,10 @@ namespace UWBTestSolution.Tests
         public void Connect_fails_on_a_port_where_nothing_answers_or_that_cannot_be_opened()
         {
             const string silent = "/dev/ttyUSB8", missing = "/dev/ttyUSB9";
-            File.Delete(silent);
             Process.Start("ln", "-sfn /nonexistent-uwb-port " + missing).WaitForExit();
-            Process socat = Process.Start("socat", "PTY,link=" + silent + ",raw,echo=0 SYSTEM:\"cat >/dev/null\"");
+            Process socat = OtherModule(silent, "SYSTEM:\"cat >/dev/null\"");
             try
             {
-                Assert.True(Ui.WaitFor(() => File.Exists(silent), 5));
-
                 Connect(silent);
                 Assert.Equal("Failed to initialize!", form.TextOf("lblNotice"));
                 Assert.Equal("Connect", form.TextOf("btnConnect"));
