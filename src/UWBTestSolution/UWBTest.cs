@@ -103,8 +103,12 @@ namespace UWBTestSolution
             int count = 0;
             String received = "" ;
 
-            serialPort.Write(query + "\r\n");
-            Logger.Instance.Debug(query);
+            // A port closed by Disconnect ends the query as not connected.
+            if (!SerialSend(query))
+            {
+                error = SERIAL_RETURN.ERR_NOTCONNECT;
+                return "";
+            }
 
             while (true)
             {

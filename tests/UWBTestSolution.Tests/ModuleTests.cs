@@ -168,6 +168,19 @@ namespace UWBTestSolution.Tests
         }
 
         [Fact]
+        public void Disconnect_ends_Rx_continuous_and_frees_Init()
+        {
+            Connect(Port);
+            Start("rbRxContinous", "rbRxPortCal", "rbCh5", "10");
+            Assert.True(Ui.WaitFor(() => Plotted().Count > 0));
+
+            form.Press("btnConnect");
+            Assert.True(Ui.WaitFor(Idle));
+            Connect(Port);
+            Assert.Equal("UWB RF module stand-in,UWB-SIM,0001,1.0", form.TextOf("lblNotice"));
+        }
+
+        [Fact]
         public void Tx_transmits_until_Stop_sends_the_RF_stop()
         {
             Logger.Instance.SetLogLevel((int)LOG_LEVEL.DEBUG);
