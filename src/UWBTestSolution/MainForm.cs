@@ -443,7 +443,7 @@ namespace UWBTestSolution
             }
 
             string[] chanLoss = rsp.Split(',');
-            if (chanLoss.Count() < 1)
+            if (chanLoss.Count() < 2 || double.Parse(Ch5CalLoss) != double.Parse(chanLoss[0]) || double.Parse(Ch5FinalLoss) != double.Parse(chanLoss[1]))
                 return false;
 
             serialComm.SerialSend("CALI:EXTERNPATHLOSSCH9 " + Ch9CalLoss + "," + Ch9FinalLoss);
@@ -1254,7 +1254,8 @@ namespace UWBTestSolution
         }
 
         /// <summary>
-        /// Like the power filter, and also refuses keys typed more than two places past the '.'.
+        /// Like the power filter, and also refuses keys other than Backspace typed more than two
+        /// places past the '.'.
         /// The dot counts only when it is not the first character.
         /// </summary>
         private void selfTestRefPower_KeyPress(object sender, KeyPressEventArgs e)
@@ -1281,7 +1282,7 @@ namespace UWBTestSolution
                 dotIdx = _txtCurrent.Text.IndexOf('.');
 
 
-            if (dotIdx > 0 && _txtCurrent.SelectionStart > dotIdx + 2)
+            if (dotIdx > 0 && _txtCurrent.SelectionStart > dotIdx + 2 && e.KeyChar != Convert.ToChar(Keys.Back))
                 e.Handled = true;
         }
 

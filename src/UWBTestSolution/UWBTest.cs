@@ -30,11 +30,11 @@ namespace UWBTestSolution
 
         public SERIAL_RETURN Connect(String PortName)
         {
-            serialPort.PortName = PortName;
             if (!serialPort.IsOpen)
             {
                 try
                 {
+                    serialPort.PortName = PortName;
                     serialPort.Open();
                     return serialPort.IsOpen ? SERIAL_RETURN.NO_ERROR : SERIAL_RETURN.ERR_NOTCONNECT;
                 }
