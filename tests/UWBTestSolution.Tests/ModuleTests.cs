@@ -243,9 +243,9 @@ done
             {
                 Connect(faulty);
                 Start("rbSelfTest", "rbRxPortCal", "rbCh5", "0");
-                Assert.True(Ui.WaitFor(Idle));
+                // Init is enabled again before Stop.
+                Assert.True(Ui.WaitFor(() => form.Get<Button>("btnStop").Enabled && Idle()));
                 Assert.Equal(notice, form.TextOf("lblNotice"));
-                Assert.True(form.Get<Button>("btnStop").Enabled);
             }
             finally
             {
