@@ -1,12 +1,3 @@
-using System.IO.Ports;
-using System.Management;
-using System.Runtime.Serialization.Formatters.Binary;
-using System.Web.Script.Serialization;
-using System.Windows.Forms;
-using System.Windows;
-using System.Windows.Controls;
-using System.Xml.Serialization;
-
 namespace UWBTestSolution
 {
     /// <summary>
