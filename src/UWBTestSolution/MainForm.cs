@@ -562,7 +562,7 @@ namespace UWBTestSolution
                 rx_start_time = recvTime;
 
             TimeSpan ts = recvTime - rx_start_time;
-            double elapsed_time = (double)ts.TotalSeconds;
+            double elapsed_time = ts.TotalSeconds;
             double dRssi = 0;
             if (result == "UWB State Rx Done")
             {

@@ -145,7 +145,6 @@ namespace UWBTestSolution
                 finally
                 {
                     count++;
-                    String.Format("read delay count : {0}", count);
                 }
             }
 
