@@ -18,13 +18,10 @@ namespace TorvoRix
             // File name carries date and hour, so one Create call fixes the file; later writes
             // stay in that hour's file.
             LogFile = dir + @"\" + DateTime.Now.ToString("yyyyMMdd-HH") + ".log";
-            FileInfo di = new FileInfo(LogFile);
-
-            DirectoryInfo di2 = new DirectoryInfo(dir);
-            if (!di2.Exists)
+            DirectoryInfo logDir = new DirectoryInfo(dir);
+            if (!logDir.Exists)
             {
-                di2.Create();
-                di2 = new DirectoryInfo(dir);
+                logDir.Create();
             }
 
             return true;
