@@ -6,10 +6,9 @@ namespace TorvoRix
     public class ILog
     {
         /// <summary>
-        /// Bitmask of enabled levels: 1 debug, 2 info, 4 warning, 8 error. 0xC enables only warning
-        /// and error.
+        /// Bitmask of enabled LOG_LEVEL values; by default only warning and error.
         /// </summary>
-        private int LogLevel = 0xC;
+        private int LogLevel = (int)(LOG_LEVEL.WARN | LOG_LEVEL.ERROR);
         private string LogFile;
 
         public bool Create()
@@ -35,7 +34,7 @@ namespace TorvoRix
         {
             // Each level tests its own bit, so levels combine freely, e.g. 3 logs debug and info
             // only.
-            if ((LogLevel & 1) == 1)
+            if ((LogLevel & (int)LOG_LEVEL.DEBUG) != 0)
             {
                 Log("[Debug] " + log);
             }
@@ -43,7 +42,7 @@ namespace TorvoRix
 
         public void Info(String log)
         {
-            if ((LogLevel & 2) == 2)
+            if ((LogLevel & (int)LOG_LEVEL.INFO) != 0)
             {
                 Log("[Info] " + log);
             }
@@ -51,7 +50,7 @@ namespace TorvoRix
 
         public void Warn(String log)
         {
-            if ((LogLevel & 4) == 4)
+            if ((LogLevel & (int)LOG_LEVEL.WARN) != 0)
             {
                 Log("[Warn] " + log);
             }
@@ -59,7 +58,7 @@ namespace TorvoRix
 
         public void Error(String log)
         {
-            if ((LogLevel & 8) == 8)
+            if ((LogLevel & (int)LOG_LEVEL.ERROR) != 0)
             {
                 Log("[Error] " + log);
             }
